@@ -123,6 +123,9 @@ public class GameManagerScript : MonoBehaviour
 		AdsManager.Instance.SetStatus (ReachedPage.InGame, 0);
 		HideLevels ();
 		CurrentLevel = PlayerPrefs.GetInt ("Level");
+		if (PlayerPrefs.GetInt ("LevelsUnlocked") == 0) {
+			PlayerPrefs.SetInt ("LevelsUnlocked", 1);
+		}
 		// A level below the unlocked count has been cleared before; this static flag outlives the
 		// scene for the result screens to read.
 		if (CurrentLevel < PlayerPrefs.GetInt ("LevelsUnlocked")) {
@@ -369,13 +372,10 @@ public class GameManagerScript : MonoBehaviour
 				if (!isBonusLevel) {
 					LDTargetText2.text = ":\t" + TargetCount;
 					LeveldetailTargetcountText.text = TargetCount.ToString ();
-					// Minutes and seconds are not zero-padded here: 90 shows as "1:30 s", but 60
-					// shows as "1:0 s".
-					LDTargetTime2.text = ":\t" + (int)Mathf.RoundToInt (time_to_complete) / 60 + ":" + (int)Mathf.RoundToInt (time_to_complete) % 60 + " s";
-					LeveldetailtimeText.text = (int)Mathf.RoundToInt (time_to_complete) / 60 + ":" + (int)Mathf.RoundToInt (time_to_complete) % 60 + " sec";
-					// Random.Range with int bounds excludes the upper bound, so it returns only 0
-					// or 1 and the last else text is never chosen.
-					int randomText = Random.Range (0, 2);
+					// Seconds are zero-padded: 90 shows as "1:30 s" and 60 as "1:00 s".
+					LDTargetTime2.text = ":\t" + (int)Mathf.RoundToInt (time_to_complete) / 60 + ":" + ((int)Mathf.RoundToInt (time_to_complete) % 60).ToString ("00") + " s";
+					LeveldetailtimeText.text = (int)Mathf.RoundToInt (time_to_complete) / 60 + ":" + ((int)Mathf.RoundToInt (time_to_complete) % 60).ToString ("00") + " sec";
+					int randomText = Random.Range (0, 3);
 					if (randomText == 0) {
 						levelTextDetails.text = "YOU HAVE A LIMITED TIME TO DESTROY\nENEMIES PLOT. BLOW EM'UP IN TIME!";
 						LevelDetailsText.text = "YOU HAVE A LIMITED TIME TO DESTROY\nENEMIES PLOT. BLOW EM'UP IN TIME!";
@@ -392,8 +392,8 @@ public class GameManagerScript : MonoBehaviour
 					leveldetaisBG.GetComponent<GUITexture> ().texture = Resources.Load ("BonusPopUP") as Texture;
 					LDTargetText2.text = ":\t" + 0;
 					LeveldetailTargetcountText.text = (0).ToString ();
-					LDTargetTime2.text = ":\t" + (int)Mathf.RoundToInt (time_to_complete) / 60 + ":" + (int)Mathf.RoundToInt (time_to_complete) % 60 + " s";
-					LeveldetailtimeText.text = (int)Mathf.RoundToInt (time_to_complete) / 60 + ":" + (int)Mathf.RoundToInt (time_to_complete) % 60 + " sec";
+					LDTargetTime2.text = ":\t" + (int)Mathf.RoundToInt (time_to_complete) / 60 + ":" + ((int)Mathf.RoundToInt (time_to_complete) % 60).ToString ("00") + " s";
+					LeveldetailtimeText.text = (int)Mathf.RoundToInt (time_to_complete) / 60 + ":" + ((int)Mathf.RoundToInt (time_to_complete) % 60).ToString ("00") + " sec";
 					int randomText = Random.Range (0, 2);
 					if (randomText == 0) {
 						levelTextDetails.text = "AIM & SHOOT AS MANY AS POSSIBLE AND \nEARN EXTRA MONEY!";
@@ -409,7 +409,7 @@ public class GameManagerScript : MonoBehaviour
 				LDTargetTime2.text = ":\tN/A";
 				LeveldetailtimeText.text = "N/A";
 
-				int randomText = Random.Range (0, 2);
+				int randomText = Random.Range (0, 3);
 				if (randomText == 0) {
 					levelTextDetails.text = "ATTACK AND SHOOT DOWN ALL ENEMIES\n BEFORE THEY ESCAPE.";
 					LevelDetailsText.text = "ATTACK AND SHOOT DOWN ALL ENEMIES\n BEFORE THEY ESCAPE.";
@@ -525,7 +525,7 @@ public class GameManagerScript : MonoBehaviour
 						if (!mute.mute1) {
 							AudioSource.PlayClipAtPoint (Resources.Load ("BUTTON") as AudioClip, GameObject.Find ("BGMusic").transform.position);
 						}
-						Application.LoadLevel (PlayerPrefs.GetString ("LevelToGo"));
+						Application.LoadLevel (LoadingCode.LevelToGo);
 					}
 
 				}
@@ -540,7 +540,7 @@ public class GameManagerScript : MonoBehaviour
 					}
 					// With a gun upgrade on offer, time stays frozen behind the upgrade page until
 					// Close restores it.
-					if (LevelselectionNew.canUpgradeGun && !isBonusLevel) {
+					if (GunSeleCtionNew.canUpgradeGun && !isBonusLevel) {
 						upgradeGunPage.SetActive (true);
 						levelDatails.SetActive (false);
 					} else {
@@ -907,7 +907,7 @@ public class GameManagerScript : MonoBehaviour
 		if (!mute.mute1) {
 			AudioSource.PlayClipAtPoint (Resources.Load ("BUTTON") as AudioClip, GameObject.Find ("BGMusic").transform.position);
 		}
-		Application.LoadLevel (PlayerPrefs.GetString ("LevelToGo"));
+		Application.LoadLevel (LoadingCode.LevelToGo);
 	}
 
 	public void OnUpgrdeBuyClicked() {
@@ -933,7 +933,7 @@ public class GameManagerScript : MonoBehaviour
 		if (!mute.mute1) {
 			AudioSource.PlayClipAtPoint (Resources.Load ("BUTTON") as AudioClip, GameObject.Find ("BGMusic").transform.position);
 		}
-		if (LevelselectionNew.canUpgradeGun && !isBonusLevel) {
+		if (GunSeleCtionNew.canUpgradeGun && !isBonusLevel) {
 			upgradeGunPage.SetActive (true);
 			levelDatails.SetActive (false);
 		} else {

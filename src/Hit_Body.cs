@@ -39,11 +39,14 @@ public class Hit_Body : AS_BulletHiter
                     hit.transform.GetComponent<AeroplaneHealth>().health -= 1;
                 }
                 // Reads AeroplaneHealth even when the check above found none, so a rotatingPlane
-                // without that component throws here. Only an exact 0 counts as a kill; this
-                // branch neither adds coins nor caps FinishedTargets at TargetCount.
+                // without that component throws here. Only an exact 0 counts as a kill.
                 if (hit.transform.GetComponent<AeroplaneHealth>().health == 0)
                 {
-                    GM.FinishedTargets += 1;
+                    if (GM.FinishedTargets < GM.TargetCount)
+                    {
+                        GM.FinishedTargets += 1;
+                    }
+                    GM.Coins += 500;
                     gotPoints = 500;
                     showPoints();
                     hit.transform.SendMessage("DestroyMeAndParent");
