@@ -32,7 +32,12 @@ public static class Scenes
 			Type type = f.FieldType;
 			if (type == typeof (GameObject)) f.SetValue (script, new GameObject (f.Name));
 			else if (type == typeof (Transform)) f.SetValue (script, new GameObject (f.Name).transform);
-			else if (typeof (Component).IsAssignableFrom (type) && !type.IsAbstract) f.SetValue (script, new GameObject (f.Name).AddComponent (type));
+			else if (typeof (Component).IsAssignableFrom (type) && !type.IsAbstract) {
+				GameObject go = new GameObject (f.Name);
+				// A GUITexture's size is its inset plus its scale times the screen: the inset alone here.
+				if (type == typeof (GUITexture)) go.transform.localScale = new Vector3 (0, 0, 1);
+				f.SetValue (script, go.AddComponent (type));
+			}
 			else if (typeof (UnityEngine.Object).IsAssignableFrom (type) && !type.IsAbstract) {
 				UnityEngine.Object asset = (UnityEngine.Object)Activator.CreateInstance (type, true);
 				asset.name = f.Name;
@@ -119,8 +124,8 @@ public static class Scenes
 		manager.maxPlaneCount = 3;
 		manager.minDelayTime = 2;
 		manager.maxDelayTime = 5;
-		manager.minPatrolSpeed = 4;
-		manager.MaxPatrolSpeed = 8;
+		manager.minPatrolSpeed = 10;
+		manager.MaxPatrolSpeed = 20;
 		manager.instantiatePlane = true;
 		manager.initPos = new [] { Obj ("SpawnLeft", -60, 15, 80), Obj ("SpawnRight", 60, 15, 80) };
 		manager.planes = new [] { Host.Prefab (Plane ("SpawnedPlane", Target.TargetType.Aeroplane, 0, 0, 0)), Host.Prefab (Plane ("SpawnedShooter", Target.TargetType.ShootingPlane, 0, 0, 0)) };
@@ -284,8 +289,11 @@ public static class Scenes
 		Place (settings.SettingMusic, 0.3f, -0.2f);
 		Place (settings.SettingMore, 0.5f, -0.2f);
 		Place (settings.SettingSound, 0.7f, -0.2f);
-		Fill (Obj ("Switches").AddComponent<mute> ());
+		mute switches = Fill (Obj ("Switches").AddComponent<mute> ());
+		switches.musicBtn.gameObject.AddComponent<Button> ();
+		switches.SoundBtn.gameObject.AddComponent<Button> ();
 		GameObject toggle = Obj ("SoundToggle", 0.9f, 0.9f, 0);
+		toggle.transform.localScale = new Vector3 (0, 0, 1);
 		toggle.AddComponent<GUITexture> ().pixelInset = new Rect (0, 0, 64, 64);
 		Fill (toggle.AddComponent<PauseMuteScript> ());
 
