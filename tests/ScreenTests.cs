@@ -220,7 +220,9 @@ public class ScreenTests
 		Assert.True (FreeGiftCountDown.FreeGiftWon);
 		Assert.InRange (Game.Find<FreeGiftCountDown> ("Gift").Minutes, 9, 10);
 		FreeGiftCountDown.instance.StopCounter ();
+		Host.Run (1.1f);
+		string stopped = Game.Text ("GiftTimer");
 		Host.Run (3);
-		Assert.Equal (0, Game.Find<FreeGiftCountDown> ("Gift").Minutes);
+		Assert.Equal (stopped, Game.Text ("GiftTimer"));
 	}
 }
