@@ -4,14 +4,16 @@ using UnityEngine;
 /// <summary>Starts the example's scenes, or a small scene of a test's own, and acts as a player would.</summary>
 static class Game
 {
-	public static void Start (string scene, params (string key, int value)[] prefs)
+	public static void Start (string scene, params (string key, object value)[] prefs)
 	{
 		Host.Reset ();
 		mute.mute1 = mute.mute2 = false;
 		AppStore.Paid = false;
 		FreeGiftCountDown.FreeGiftWon = false;
 		Scenes.Register ();
-		foreach (var pref in prefs) PlayerPrefs.SetInt (pref.key, pref.value);
+		foreach (var pref in prefs)
+			if (pref.value is int number) PlayerPrefs.SetInt (pref.key, number);
+			else PlayerPrefs.SetString (pref.key, (string)pref.value);
 		Host.Load (scene);
 		Host.Frame ();
 	}

@@ -68,11 +68,7 @@ public class ScreenTests
 	[InlineData ("Escaped", "TERRORIST PLANES ARE ESCAPED")]
 	public void EachFailReasonHasItsText (string reason, string text)
 	{
-		Host.Reset ();
-		PlayerPrefs.SetString ("LevelFailReason", reason);
-		Scenes.Register ();
-		Host.Load ("LevelFailNew");
-		Host.Frame ();
+		Game.Start ("LevelFailNew", ("LevelFailReason", reason));
 		Assert.Equal (text, Game.Text ("LevelFailReason"));
 	}
 
