@@ -10,7 +10,7 @@ public class Gun : MonoBehaviour {
 	public int HitStrength = 1;
 	public float shotDelay = 0.5f;
 	public float reloadTime = 2f;
-	public float[] zoomSteps = { 60f, 30f, 15f };
+	public int[] zoomSteps = { 60, 30, 15 };
 	public int IndexZoom;
 	public bool isreloading;
 	public bool reloading;
@@ -75,10 +75,6 @@ public class Gun : MonoBehaviour {
 	}
 
 	public void zoomMobile (int fieldOfView) {
-		zoomMobile ((float)fieldOfView);
-	}
-
-	void zoomMobile (float fieldOfView) {
 		Camera.main.fieldOfView = fieldOfView;
 	}
 
