@@ -22,10 +22,16 @@ public class LoadingTests
 		GUIText percent = GameObject.Find ("per").GetComponent<GUIText> ();
 		Host.Frame ();
 		Assert.Equal ("1%", percent.text);
-		Host.Run (2);
-		Assert.Equal ("LoadingOnly", Application.loadedLevelName);
-		Assert.True (int.Parse (percent.text.TrimEnd ('%')) > 10);
-		Host.Run (3);
+		int last = 1;
+		while (Application.loadedLevelName == "LoadingOnly" && Time.time < 10) {
+			Host.Frame ();
+			if (percent) {
+				int shown = int.Parse (percent.text.TrimEnd ('%'));
+				Assert.InRange (shown, last, last + 1);
+				last = shown;
+			}
+		}
+		Assert.InRange (last, 98, 100);
 		Assert.Equal ("Next", Application.loadedLevelName);
 	}
 }
