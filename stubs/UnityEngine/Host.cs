@@ -64,8 +64,8 @@ namespace UnityEngine
 				if (m.awoken && !m.started) { m.started = true; Call (m, "Start"); }
 			foreach (Action a in inputs) a ();
 			inputs.Clear ();
-			if (Input.mouseDown && Camera.main) {
-				Camera cam = Camera.main;
+			Camera cam = Camera.main;
+			if (Input.mouseDown && cam) {
 				if (Physics.Raycast (cam.ScreenToWorldPoint (Input.mousePosition), cam.transform.forward, out RaycastHit hit))
 					hit.collider.gameObject.SendMessage ("OnMouseDown");
 			}
@@ -136,12 +136,17 @@ namespace UnityEngine
 			if (loading > 0) return;
 			foreach (GameObject g in Tree (go).ToList ()) {
 				if (!g.activeInHierarchy) continue;
-				foreach (MonoBehaviour m in g.components.OfType<MonoBehaviour> ().ToList ()) {
-					if (m.destroyed || !g.activeInHierarchy) continue;
-					if (!m.awoken) { m.awoken = true; Call (m, "Awake"); }
-					if (m.enabled && !m.destroyed) Call (m, "OnEnable");
-				}
+				foreach (MonoBehaviour m in g.components.OfType<MonoBehaviour> ().ToList ())
+					if (g.activeInHierarchy) Wake (m);
 			}
+		}
+
+		/// <summary>Awake once, then OnEnable, for one script of an active object.</summary>
+		internal static void Wake (MonoBehaviour m)
+		{
+			if (loading > 0 || m.destroyed) return;
+			if (!m.awoken) { m.awoken = true; Call (m, "Awake"); }
+			if (m.enabled && !m.destroyed) Call (m, "OnEnable");
 		}
 
 		/// <summary>Calls a method by name on a script, whatever its access, as Unity's messages do.</summary>

@@ -79,7 +79,8 @@ namespace UnityEngine
 						else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition () == typeof (List<>)) f.SetValue (c, Activator.CreateInstance (f.FieldType));
 					}
 			Attach (c);
-			if (activeInHierarchy) Host.Wake (this);
+			// Only the new script wakes; the object's other scripts are already awake and enabled.
+			if (activeInHierarchy && c is MonoBehaviour m) Host.Wake (m);
 			return c;
 		}
 
