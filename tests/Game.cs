@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>Starts the example's scenes, or a small scene of a test's own, and acts as a player would.</summary>
@@ -6,32 +7,32 @@ static class Game
 {
 	public static void Start (string scene, params (string key, object value)[] prefs)
 	{
-		Host.Reset ();
-		mute.mute1 = mute.mute2 = false;
-		AppStore.Paid = false;
-		FreeGiftCountDown.FreeGiftWon = false;
-		Scenes.Register ();
-		foreach (var pref in prefs)
-			if (pref.value is int number) PlayerPrefs.SetInt (pref.key, number);
-			else PlayerPrefs.SetString (pref.key, (string)pref.value);
-		Host.Load (scene);
+		Load (scene, prefs);
 		Host.Frame ();
 	}
 
 	/// <summary>A level with the tutorial seen, planes not spawning unless asked, past the briefing.</summary>
-	public static GameManagerScript Level (int level, bool spawns = false, params (string, int)[] prefs)
+	public static GameManagerScript Level (int level, bool spawns = false, params (string key, object value)[] prefs)
 	{
-		Host.Reset ();
-		Scenes.Register ();
-		PlayerPrefs.SetInt ("firstTime", 1);
-		PlayerPrefs.SetInt ("Level", level);
-		foreach (var (key, value) in prefs) PlayerPrefs.SetInt (key, value);
-		Host.Load ("Theme1");
+		Load ("Theme1", prefs, ("firstTime", 1), ("Level", level));
 		GameObject.Find ("LevelManager").GetComponent<LevelManager> ().instantiatePlane = spawns;
 		Host.Frame ();
 		Do ("tap crossBtn");
 		Host.Run (1.2f);
 		return Find<GameManagerScript> ("GameManager");
+	}
+
+	static void Load (string scene, (string key, object value)[] prefs, params (string key, object value)[] fixedPrefs)
+	{
+		Host.Reset ();
+		mute.mute1 = mute.mute2 = false;
+		AppStore.Paid = false;
+		FreeGiftCountDown.FreeGiftWon = false;
+		Scenes.Register ();
+		foreach (var pref in fixedPrefs.Concat (prefs))
+			if (pref.value is int number) PlayerPrefs.SetInt (pref.key, number);
+			else PlayerPrefs.SetString (pref.key, (string)pref.value);
+		Host.Load (scene);
 	}
 
 	public static void Own (Action build)
