@@ -38,11 +38,7 @@ public static class Program
 		case "release": Host.Key (Key (rest), false); Host.Frame (); break;
 		case "press": Press (rest); break;
 		case "aim": Camera.main.transform.LookAt (Find (rest).transform); Host.Frame (); break;
-		case "pref":
-			string[] pref = rest.Split (' ', 2);
-			if (int.TryParse (pref [1], out int number)) PlayerPrefs.SetInt (pref [0], number);
-			else PlayerPrefs.SetString (pref [0], pref [1]);
-			break;
+		case "load": Host.Load (rest); Host.Frame (); break;
 		case "show": return Show ();
 		default: return "unknown command: " + words [0] + "\n";
 		}

@@ -14,10 +14,12 @@ public static class Scenes
 		foreach (string level in Levels) Host.Scenes [level] = Level;
 		Host.Scenes ["LevelcompleteNew"] = LevelComplete;
 		Host.Scenes ["LevelFailNew"] = LevelFail;
+		Host.Scenes ["levelFail"] = LevelFail;
 		Host.Scenes ["GunselectionNew"] = GunSelection;
 		Host.Scenes ["Loading"] = Loading;
 		Host.Scenes ["LoadingNew"] = Loading;
 		Host.Scenes ["LevelSelection"] = LevelSelection;
+		Host.Scenes ["LevelSelectionNew"] = LevelSelection;
 		Host.Scenes ["ThemeSelection"] = ThemeSelection;
 		Host.Scenes ["StoreNew"] = Store;
 		Host.Scenes ["Menu"] = Menu;
@@ -195,7 +197,9 @@ public static class Scenes
 	{
 		Common ();
 		Obj ("timerGui").AddComponent<GUIText> ();
-		Fill (Obj ("FreeGift").AddComponent<FreeGiftCountDown> ()).Minutes = 10;
+		FreeGiftCountDown gift = Obj ("FreeGift").AddComponent<FreeGiftCountDown> ();
+		gift.TimerGui = Obj ("TimerGui", 0, 0, 0, gift).AddComponent<GUIText> ();
+		Fill (gift).Minutes = 10;
 		Fill (Obj ("LevelComplete").AddComponent<LevelcomplteNew> ());
 	}
 
@@ -299,7 +303,7 @@ public static class Scenes
 
 		Obj ("Language").AddComponent<LanguageHandler> ();
 		UITextObserver title = Fill (Obj ("Title").AddComponent<UITextObserver> ());
-		title.texts = new [] { "SNIPER SHOOTING", "TIRO DE FRANCOTIRADOR" };
+		title.texts = new [] { "MAIN MENU", "MENU PRINCIPAL" };
 		TextObserver play = Fill (Obj ("PlayLabel").AddComponent<TextObserver> ());
 		play.texts = new [] { "PLAY", "JUGAR" };
 		ImageObserver flag = Fill (Obj ("Flag").AddComponent<ImageObserver> ());

@@ -8,10 +8,10 @@ public class LanguageTests
 	public void ChangingTheLanguageUpdatesEveryLabelAndImage ()
 	{
 		Game.Start ("MenuNew");
-		Assert.Equal ("SNIPER SHOOTING", Game.Find<UITextObserver> ("Title").textHolder.text);
+		Assert.Equal ("MAIN MENU", Game.Find<UITextObserver> ("Title").textHolder.text);
 		Game.Do ("press SetLanguage 1");
 		Assert.Equal (1, PlayerPrefs.GetInt ("Language"));
-		Assert.Equal ("TIRO DE FRANCOTIRADOR", Game.Find<UITextObserver> ("Title").textHolder.text);
+		Assert.Equal ("MENU PRINCIPAL", Game.Find<UITextObserver> ("Title").textHolder.text);
 		Assert.Equal ("JUGAR", Game.Find<TextObserver> ("PlayLabel").textHolder.text);
 		Assert.Equal ("FlagSpanish", Game.Find<ImageObserver> ("Flag").targetImg.sprite.name);
 		Assert.Equal ("LogoSpanish", Game.Find<SpriteeObserver> ("Logo").targetImg.sprite.name);
