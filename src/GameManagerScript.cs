@@ -123,12 +123,9 @@ public class GameManagerScript : MonoBehaviour
 		AdsManager.Instance.SetStatus (ReachedPage.InGame, 0);
 		HideLevels ();
 		CurrentLevel = PlayerPrefs.GetInt ("Level");
-		if (PlayerPrefs.GetInt ("LevelsUnlocked") == 0) {
-			PlayerPrefs.SetInt ("LevelsUnlocked", 1);
-		}
 		// A level below the unlocked count has been cleared before; this static flag outlives the
 		// scene for the result screens to read.
-		if (CurrentLevel < PlayerPrefs.GetInt ("LevelsUnlocked")) {
+		if (CurrentLevel < PlayerPrefs.GetInt ("LevelsUnlocked" + PlayerPrefs.GetInt ("CurrentTheme"))) {
 			levelAlreadyPlayed = true;
 		} else {
 			levelAlreadyPlayed = false;
@@ -734,7 +731,7 @@ public class GameManagerScript : MonoBehaviour
 			islevelFail = true;
 			Application.LoadLevel ("LevelFailNew");
 			Time.timeScale = 0;
-			if (CurrentLevel == PlayerPrefs.GetInt ("LevelsUnlocked")) {
+			if (CurrentLevel == PlayerPrefs.GetInt ("LevelsUnlocked" + PlayerPrefs.GetInt ("CurrentTheme"))) {
 				PlayerPrefs.SetInt ("levelfailcount", PlayerPrefs.GetInt ("levelfailcount") + 1);
 			}
 		}

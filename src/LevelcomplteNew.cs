@@ -271,11 +271,10 @@ public class LevelcomplteNew : MonoBehaviour {
 				Invoke("ShowAd",0.5f);
 			}
 				// The next level unlocks only when the cleared level is the highest unlocked one.
-				// Replaying an earlier level leaves LevelsUnlocked as it is. Example: clearing
-				// level 4 with LevelsUnlocked = 4 sets it to 5.
-				if (CurrentLevel==PlayerPrefs.GetInt("LevelsUnlocked")){
-						CurrentLevel++;
-						PlayerPrefs.SetInt("LevelsUnlocked",CurrentLevel);
+				// Replaying an earlier level leaves the theme's LevelsUnlocked as it is. Example: clearing
+				// level 4 of theme 1 with LevelsUnlocked1 = 4 sets it to 5.
+				if (CurrentLevel==PlayerPrefs.GetInt("LevelsUnlocked" + PlayerPrefs.GetInt ("CurrentTheme"))){
+						PlayerPrefs.SetInt("LevelsUnlocked" + PlayerPrefs.GetInt ("CurrentTheme"),CurrentLevel + 1);
 				}
 	}
 

@@ -28,7 +28,9 @@ public class Purchaser : MonoBehaviour {
 				}
 			}
 			if (productId == 6 || productId == 7) {
-				PlayerPrefs.SetInt ("LevelsUnlocked", 20);
+				PlayerPrefs.SetInt ("LevelsUnlocked1", 10);
+				PlayerPrefs.SetInt ("LevelsUnlocked2", 10);
+				PlayerPrefs.SetInt ("LevelsUnlocked3", 10);
 			}
 		});
 	}

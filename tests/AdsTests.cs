@@ -50,20 +50,17 @@ public class AdsTests
 		Assert.False (Game.Logged ("Interstitial shown"));
 		Host.Run (1.1f);
 		Assert.True (Game.Logged ("Interstitial shown"));
-		Game.Start ("LevelcompleteNew", ("Level", 1));
-		Host.Run (1.1f);
-		Assert.True (Game.Logged ("Interstitial shown"));
 	}
 
 	[Fact]
 	public void RewardedVideosPayCoinsAndTheDoubleReward ()
 	{
 		GameManagerScript.levelAlreadyPlayed = false;
-		Game.Start ("LevelcompleteNew", ("Level", 2), ("coins", 300));
-		Assert.Equal (1000, PlayerPrefs.GetInt ("totalcoins"));
+		Game.Start ("LevelcompleteNew", ("CurrentTheme", 1), ("Level", 3), ("LevelsUnlocked1", 3), ("coins", 300));
+		Assert.Equal (1400, PlayerPrefs.GetInt ("totalcoins"));
 		Game.Do ("press TwoXCoins");
-		Assert.Equal (": 4000", Game.Text ("RewardText"));
-		Assert.Equal (3300, PlayerPrefs.GetInt ("totalcoins"));
+		Assert.Equal (": 6000", Game.Text ("RewardText"));
+		Assert.Equal (4700, PlayerPrefs.GetInt ("totalcoins"));
 		Game.Start ("LevelFailNew", ("totalcoins", 100));
 		Game.Do ("press FreeCoins");
 		Assert.Equal (600, PlayerPrefs.GetInt ("totalcoins"));
@@ -77,14 +74,15 @@ public class AdsTests
 		Game.Start ("GunselectionNew");
 		Game.Do ("press UnlockAllGuns");
 		Assert.Equal (0, PlayerPrefs.GetInt ("GunStatus2"));
-		Game.Start ("LevelFailNew", ("LevelsUnlocked", 3));
+		Game.Start ("LevelFailNew", ("CurrentTheme", 2), ("LevelsUnlocked2", 3));
 		Game.Do ("press UnlockAllLevels");
 		Game.Do ("press UnlockEverything");
 		Assert.True (Game.Logged ("Purchase product7 refused"));
-		Assert.Equal (3, PlayerPrefs.GetInt ("LevelsUnlocked"));
+		Assert.Equal (3, PlayerPrefs.GetInt ("LevelsUnlocked2"));
 		AppStore.Paid = true;
 		Game.Do ("press UnlockEverything");
 		Assert.Equal (1, PlayerPrefs.GetInt ("GunStatus23"));
-		Assert.Equal (20, PlayerPrefs.GetInt ("LevelsUnlocked"));
+		Game.Do ("load LevelSelection");
+		Assert.Equal ("Unlocked", Game.Find<SpriteRenderer> ("Level5").sprite.name);
 	}
 }

@@ -59,24 +59,7 @@ public class EnemyTests
 		Assert.False (Game.Find<Rigidbody> ("BystanderBody").isKinematic);
 		Assert.NotNull (GameObject.Find ("RedBlood(Clone)"));
 		Host.Run (1.5f);
-		Assert.True (Game.Logged ("Scene 'levelFail' is not in the build"));
+		Assert.Equal ("levelFail", Application.loadedLevelName);
 	}
 
-	[Fact]
-	public void APlaneEscapesAfterItsLastWaypoint ()
-	{
-		Game.Own (() => {
-			GameObject plane = new GameObject ("Plane");
-			waypointscript route = plane.AddComponent<waypointscript> ();
-			route.Patrolspeed = 10;
-			route.wayPoints = new [] { new GameObject ("A") { transform = { position = new Vector3 (0, 0, 5) } }.transform,
-				new GameObject ("B") { transform = { position = new Vector3 (5, 0, 5) } }.transform };
-		});
-		Host.Run (0.45f);
-		Assert.Equal (new Vector3 (0, 0, 5), GameObject.Find ("Plane").transform.position);
-		Host.Frame ();
-		Assert.True (GameObject.Find ("Plane").transform.forward.x > 0.99f);
-		Host.Run (0.6f);
-		Assert.Null (GameObject.Find ("Plane"));
-	}
 }

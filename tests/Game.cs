@@ -14,7 +14,7 @@ static class Game
 	/// <summary>A level with the tutorial seen, planes not spawning unless asked, past the briefing.</summary>
 	public static GameManagerScript Level (int level, bool spawns = false, params (string key, object value)[] prefs)
 	{
-		Load ("Theme1", prefs, ("firstTime", 1), ("Level", level));
+		Load ("Theme1", prefs, ("firstTime", 1), ("CurrentTheme", 1), ("LevelsUnlocked1", 1), ("Level", level));
 		GameObject.Find ("LevelManager").GetComponent<LevelManager> ().instantiatePlane = spawns;
 		Host.Frame ();
 		Do ("tap crossBtn");

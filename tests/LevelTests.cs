@@ -6,7 +6,9 @@ public class LevelTests
 	[Fact]
 	public void ALevelRunsFromBriefingToLevelComplete ()
 	{
-		Game.Start ("Theme1", ("Level", 1), ("firstTime", 1), ("SelectedGun", 2));
+		Game.Start ("LevelSelection", ("CurrentTheme", 1), ("firstTime", 1), ("SelectedGun", 2));
+		Game.Do ("tap Level1");
+		Host.Run (5);
 		Assert.Equal (":\t2", Game.Text ("LDTargetText2"));
 		Assert.Equal (0, Time.timeScale);
 		Game.Do ("tap crossBtn");
@@ -21,13 +23,19 @@ public class LevelTests
 		Host.Run (1.5f);
 		Assert.Equal ("LevelcompleteNew", Application.loadedLevelName);
 		Assert.Equal (1800, PlayerPrefs.GetInt ("coins"));
-		Assert.Equal (2, PlayerPrefs.GetInt ("LevelsUnlocked"));
+		Assert.Equal (2, PlayerPrefs.GetInt ("LevelsUnlocked1"));
+		Game.Do ("load LevelSelection");
+		Assert.Equal ("Unlocked", Game.Find<SpriteRenderer> ("Level2").sprite.name);
+		Game.Do ("tap Level2");
+		Host.Run (5);
+		Assert.Equal ("Theme1", Application.loadedLevelName);
+		Assert.Equal (2, PlayerPrefs.GetInt ("Level"));
 	}
 
 	[Fact]
 	public void ARestartedLevelIsARepeatAndPaysTheReplayRate ()
 	{
-		Game.Start ("LevelSelection", ("CurrentTheme", 1), ("firstTime", 1), ("SelectedGun", 2), ("LevelsUnlocked", 2));
+		Game.Start ("LevelSelection", ("CurrentTheme", 1), ("firstTime", 1), ("SelectedGun", 2), ("LevelsUnlocked1", 2));
 		Game.Do ("tap Level1");
 		Host.Run (5);
 		Assert.Equal ("Theme1", Application.loadedLevelName);

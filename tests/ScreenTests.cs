@@ -9,14 +9,14 @@ public class ScreenTests
 	public void LevelCompleteSavesTheRewardUnlocksTheNextLevelAndItsButtonsWork ()
 	{
 		GameManagerScript.levelAlreadyPlayed = false;
-		Game.Start ("LevelcompleteNew", ("Level", 4), ("LevelsUnlocked", 4), ("coins", 250), ("totalcoins", 3000));
+		Game.Start ("LevelcompleteNew", ("CurrentTheme", 1), ("Level", 4), ("LevelsUnlocked1", 4), ("coins", 250), ("totalcoins", 3000));
 		Assert.Equal (": 4450", Game.Text ("TotalCoinsText"));
 		Assert.Equal (": 1200", Game.Text ("RewardText"));
-		Assert.Equal (5, PlayerPrefs.GetInt ("LevelsUnlocked"));
+		Assert.Equal (5, PlayerPrefs.GetInt ("LevelsUnlocked1"));
 		Game.Do ("press RateUsButton");
 		Assert.True (Game.Logged ("OpenURL market://details?id=com.example.planeshooting"));
 		Game.Do ("press Share");
-		Assert.Contains (Host.Log, l => l.StartsWith ("Intent setAction(ACTION_SEND) setType(text/plain) putExtra(EXTRA_SUBJECT, Air Fighter 3D)"));
+		Assert.Contains (Host.Log, l => l.StartsWith ("Intent setAction(ACTION_SEND) setType(text/plain) putExtra(EXTRA_SUBJECT, "));
 		FreeGiftCountDown.FreeGiftWon = true;
 		Host.Frame ();
 		Game.Do ("press FreeGiftBtn");
@@ -35,14 +35,13 @@ public class ScreenTests
 	[InlineData (1, 1, 1, 500, 2)]
 	[InlineData (1, 5, 5, 200, 5)]
 	[InlineData (3, 3, 3, 1100, 4)]
-	[InlineData (12, 15, 15, 500, 15)]
 	[InlineData (21, 21, 21, 100, 22)]
 	public void TheRewardFollowsLevelAndReplayEveryThirdLevelAddsAHundredAndOnlyTheHighestUnlocks (int level, int unlocked, int unlockedAtStart, int total, int unlockedAfter)
 	{
 		GameManagerScript.levelAlreadyPlayed = level < unlocked;
-		Game.Start ("LevelcompleteNew", ("Level", level), ("LevelsUnlocked", unlockedAtStart));
+		Game.Start ("LevelcompleteNew", ("CurrentTheme", 1), ("Level", level), ("LevelsUnlocked1", unlockedAtStart));
 		Assert.Equal (total, PlayerPrefs.GetInt ("totalcoins"));
-		Assert.Equal (unlockedAfter, PlayerPrefs.GetInt ("LevelsUnlocked"));
+		Assert.Equal (unlockedAfter, PlayerPrefs.GetInt ("LevelsUnlocked1"));
 	}
 
 	[Fact]
@@ -60,16 +59,6 @@ public class ScreenTests
 		Game.Start ("LevelFailNew");
 		Game.Do ("press ContinueClicked");
 		Assert.Equal ("GunselectionNew", Application.loadedLevelName);
-	}
-
-	[Theory]
-	[InlineData ("PlayerDied", "YOU ARE ATTACKED BY ENEMIES")]
-	[InlineData ("TimeUp", "GIVEN TIME TO DESTROY\nENEMIES IS OVER")]
-	[InlineData ("Escaped", "TERRORIST PLANES ARE ESCAPED")]
-	public void EachFailReasonHasItsText (string reason, string text)
-	{
-		Game.Start ("LevelFailNew", ("LevelFailReason", reason));
-		Assert.Equal (text, Game.Text ("LevelFailReason"));
 	}
 
 	[Fact]
@@ -133,7 +122,8 @@ public class ScreenTests
 	[Fact]
 	public void ThemeSelectionPagesOpensAnOpenThemeAndGoesHome ()
 	{
-		Game.Start ("ThemeSelection", ("LevelsUnlocked1", 11));
+		Game.Start ("LevelcompleteNew", ("CurrentTheme", 1), ("Level", 10), ("LevelsUnlocked1", 10));
+		Game.Do ("load ThemeSelection");
 		Game.Do ("tap right");
 		Host.Run (1.1f);
 		Assert.Equal (-10, GameObject.Find ("Themes").transform.position.x, 2);

@@ -66,7 +66,7 @@ public class ShootingTests
 	[InlineData ("Bottle", 1, 100)]
 	public void AKillPaysByTargetTypeAndReplay (string target, int unlocked, int coins)
 	{
-		GameManagerScript gm = Game.Level (1, false, ("SelectedGun", 2), ("LevelsUnlocked", unlocked));
+		GameManagerScript gm = Game.Level (1, false, ("SelectedGun", 2), ("LevelsUnlocked1", unlocked));
 		gm.FinishedTargets = 2;
 		Game.Kill (target);
 		Assert.Equal (coins, gm.Coins);

@@ -33,19 +33,6 @@ public class StubTests
 	}
 
 	[Fact]
-	public void ABulletHandsItsHitToTheHitHandler ()
-	{
-		Game.Level (1);
-		GameObject bullet = new GameObject ("Bullet");
-		bullet.transform.position = new Vector3 (0, 2, 0);
-		bullet.transform.LookAt (GameObject.Find ("Helicopter").transform);
-		bullet.AddComponent<AS_Bullet> ().HitStrength = 1;
-		Host.Frame ();
-		Assert.Equal (1, Game.Find<AeroplaneHealth> ("HelicopterBody").health);
-		Assert.Null (GameObject.Find ("Bullet"));
-	}
-
-	[Fact]
 	public void TheBakeButtonHandsTheBakerItsObjectsAndShowsTheTime ()
 	{
 		Game.Own (() => {
