@@ -230,6 +230,9 @@ public class SceneScriptTests
 			smoke.Effpostion = Named ("Top");
 			smoke.ParticleEffect = Host.Prefab (Named ("Smoke"));
 			Add<CFX_AutoDestructShuriken> ("Spark");
+			ParticleSystem trail = Add<ParticleSystem> ("SparkTrail");
+			trail.duration = 3;
+			trail.transform.parent = GameObject.Find ("Spark").transform;
 			Add<CFX_AutoDestructShuriken> ("Glow").OnlyDeactivate = true;
 			Add<ParticleSystem> ("Fixed");
 			Add<CFX_ShurikenThreadFix> ("Fixed");
@@ -239,7 +242,7 @@ public class SceneScriptTests
 			Add<GUIText> ("Title");
 			Add<ScaleFonts> ("Title").offset = new Vector2 (0.5f, 0.25f);
 		});
-		Assert.True (Game.Find<Rigidbody> ("Crate").velocity.x > 0);
+		Assert.Equal (60 * 0.02f * 2 / (float)System.Math.Sqrt (13), Game.Find<Rigidbody> ("Crate").velocity.x, 3);
 		Assert.Equal (4, Host.Objects.Count (g => g.name == "Piece(Clone)"));
 		Assert.Equal ("Chimney", GameObject.Find ("Smoke(Clone)").transform.parent.name);
 		Assert.Equal (128, Game.Find<GUIText> ("Title").fontSize);
@@ -255,7 +258,10 @@ public class SceneScriptTests
 		Host.Run (2);
 		Assert.Equal (0, Host.Objects.Count (g => g.name == "Piece(Clone)"));
 		Assert.Equal (8 - 2 * 2.1f, Game.Find<Light> ("Flash").intensity, 1);
-		Assert.Null (GameObject.Find ("Spark"));
 		Assert.False (Host.Objects.Single (g => g.name == "Glow").activeSelf);
+		Host.Run (0.5f);
+		Assert.NotNull (GameObject.Find ("Spark"));
+		Host.Run (1.5f);
+		Assert.Null (GameObject.Find ("Spark"));
 	}
 }

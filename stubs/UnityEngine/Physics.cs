@@ -61,7 +61,7 @@ namespace UnityEngine
 			Vector3 from = position - Vector3.up * upwardsModifier;
 			float distance = Vector3.Distance (transform.position, position);
 			if (distance > radius) return;
-			AddForce ((transform.position - from).normalized * explosionForce * (1 - distance / radius), ForceMode.Impulse);
+			AddForce ((transform.position - from).normalized * explosionForce * (1 - distance / radius));
 		}
 
 		internal void Step (float dt)

@@ -89,8 +89,9 @@ namespace UnityEngine
 		public float duration = 1;
 		public bool enableEmission = true;
 		float startTime = Time.time;
-		public void Play (bool withChildren = true) => startTime = Time.time;
-		public bool IsAlive (bool withChildren = true) => Time.time - startTime < duration;
+		public void Play (bool withChildren = true) { foreach (ParticleSystem p in Systems (withChildren)) p.startTime = Time.time; }
+		public bool IsAlive (bool withChildren = true) => Systems (withChildren).Any (p => Time.time - p.startTime < p.duration);
+		ParticleSystem[] Systems (bool withChildren) => withChildren ? GetComponentsInChildren<ParticleSystem> () : new [] { this };
 	}
 
 	public class AudioClip : Object { }
