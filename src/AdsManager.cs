@@ -2,8 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Made on first use and kept across scenes. The level-complete and level-fail pages get an
-/// interstitial after their delay if the game is still on that page; a watched rewarded video
-/// hands on its reward.
+/// interstitial after their delay if the status last set is then still one of those two pages, even
+/// when the game has moved to a page that sets none; a watched rewarded video hands on its reward.
 /// </summary>
 public class AdsManager : MonoBehaviour {
 	static AdsManager instance;

@@ -3,7 +3,9 @@ using UnityEngine;
 /// <summary>
 /// A gun under Player. One shot per trigger pull: Shoot fires an AS_Bullet from the main camera
 /// along its forward, and StopShooting releases the trigger. isreloading is set while the gun
-/// recovers between shots, reloading while an empty magazine refills.
+/// recovers between shots, reloading while an empty magazine refills. Each emptied magazine takes
+/// one off GameManagerScript's NumofBullets, the magazines left, and the gun reloads only while one
+/// is left.
 /// </summary>
 public class Gun : MonoBehaviour {
 	public int gunBulletCount = 5;
@@ -48,8 +50,11 @@ public class Gun : MonoBehaviour {
 		bulletsLeft--;
 		ShowMagazine ();
 		if (bulletsLeft == 0) {
-			reloading = true;
-			Invoke ("Reloaded", reloadTime);
+			manager.NumofBullets--;
+			if (manager.NumofBullets > 0) {
+				reloading = true;
+				Invoke ("Reloaded", reloadTime);
+			}
 		} else {
 			isreloading = true;
 			Invoke ("Recovered", shotDelay);

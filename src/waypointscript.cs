@@ -1,27 +1,27 @@
 using UnityEngine;
 
 /// <summary>
-/// Flies the plane through wayPoints in order at Patrolspeed units a second, facing ahead. After
-/// the last point the plane has escaped and is destroyed. Once a knock-back has given the plane a
-/// Rigidbody, physics moves it instead.
+/// Flies the plane through wayPoints in order, each leg a linear iTween at Patrolspeed units a
+/// second, facing ahead. After the last point the plane has escaped and is destroyed. Hit_Body's
+/// iTween.Stop halts a killed plane where it was hit.
 /// </summary>
 public class waypointscript : MonoBehaviour {
 	public Transform[] wayPoints;
 	public float Patrolspeed = 5f;
 	int current;
 
-	void Update () {
-		if (current >= wayPoints.Length || GetComponent<Rigidbody> ()) {
+	void Start () {
+		NextLeg ();
+	}
+
+	void NextLeg () {
+		if (current >= wayPoints.Length) {
+			Destroy (gameObject);
 			return;
 		}
-		Vector3 point = wayPoints [current].position;
+		Vector3 point = wayPoints [current++].position;
 		transform.LookAt (point);
-		transform.position = Vector3.MoveTowards (transform.position, point, Patrolspeed * Time.deltaTime);
-		if (transform.position == point) {
-			current++;
-			if (current == wayPoints.Length) {
-				Destroy (gameObject);
-			}
-		}
+		iTween.MoveTo (gameObject, iTween.Hash ("x", point.x, "y", point.y, "z", point.z, "time", Vector3.Distance (transform.position, point) / Patrolspeed,
+			"easetype", iTween.EaseType.linear, "oncomplete", "NextLeg"));
 	}
 }

@@ -1,7 +1,8 @@
 // Replacement for the iTween animation library (outside code that cannot be had here), written
 // from the scripts' calls: a tween is a component that moves position, scale or euler angles from
 // the value at its start to the given x, y, z over "time" after "delay", eased, looping or
-// ping-ponging. Keys are case-insensitive; a tween that starts replaces the older one of its kind.
+// ping-ponging; a tween that does not loop sends its "oncomplete" method to the object when it ends.
+// Keys are case-insensitive; a tween that starts replaces the older one of its kind.
 using System;
 using System.Collections;
 using System.Linq;
@@ -99,7 +100,10 @@ public class iTween : MonoBehaviour
 			float eased = ease == EaseType.linear ? t : 1 - (float)Math.Pow (1 - t, 5);
 			Current = from + (to - from) * eased;
 		}
-		if (loop == LoopType.none && elapsed >= duration) Destroy (this);
+		if (loop == LoopType.none && elapsed >= duration) {
+			Destroy (this);
+			if (args ["oncomplete"] is string method) gameObject.SendMessage (method);
+		}
 	}
 }
 

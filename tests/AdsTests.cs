@@ -38,6 +38,7 @@ public class AdsTests
 		Assert.Equal (50, player.MaxHealth);
 		Assert.Equal (25, player.currhealth);
 		Assert.False (gm.SaveMeHealthPage.activeSelf);
+		Assert.Equal (0.5f * gm.healthred.pixelInset.width, gm.healthGreen.pixelInset.width, 3);
 		Host.Run (2.1f);
 		Assert.False (player.TempBool);
 		Assert.Equal ("Theme1", Application.loadedLevelName);

@@ -8,14 +8,16 @@ public class EnemyTests
 	public void SpawnedPlanesFlyTheirWaypointsAndEscapedPlanesFailTheLevel ()
 	{
 		Game.Level (1, true);
+		Game.Find<PlayerHealthScript> ("MainPlayer").TempBool = true;
 		Host.Run (5);
 		waypointscript spawned = Object.FindObjectsOfType<waypointscript> ().First (p => p.name.EndsWith ("(Clone)"));
 		Assert.Equal (3, spawned.wayPoints.Length);
-		Vector3 start = spawned.transform.position;
+		Vector3 last = spawned.transform.position;
 		Host.Frame ();
-		Assert.NotEqual (start, spawned.transform.position);
-		foreach (waypointscript plane in Object.FindObjectsOfType<waypointscript> ()) plane.Patrolspeed = 500;
-		for (int i = 0; i < 60 && Application.loadedLevelName == "Theme1"; i++) Host.Run (1);
+		Assert.NotEqual (last, spawned.transform.position);
+		for (int i = 0; spawned && i < 900; i++) { last = spawned.transform.position; Host.Frame (); }
+		Assert.Equal (0, Vector3.Distance (last, spawned.wayPoints [2].position), 0);
+		for (int i = 0; i < 130 && Application.loadedLevelName == "Theme1"; i++) Host.Run (1);
 		Assert.Equal ("LevelFailNew", Application.loadedLevelName);
 		Host.Frame ();
 		Assert.Equal ("TERRORIST PLANES ARE ESCAPED", Game.Text ("LevelFailReason"));
@@ -29,6 +31,7 @@ public class EnemyTests
 		PlayerHealthScript player = Game.Find<PlayerHealthScript> ("MainPlayer");
 		Host.Run (3);
 		Assert.Equal (80, player.currhealth);
+		Assert.Equal (0.8f * gm.healthred.pixelInset.width, gm.healthGreen.pixelInset.width, 3);
 		Host.Run (12);
 		Assert.True (player.TempBool);
 		Assert.True (gm.SaveMeHealthPage.activeSelf);
@@ -48,6 +51,16 @@ public class EnemyTests
 		Game.Kill ("FighterPlane");
 		Host.Run (3);
 		Assert.Equal (100, player.currhealth);
+	}
+
+	[Fact]
+	public void AShotDownRotatingPlaneStopsWhereItWasHit ()
+	{
+		Game.Level (1);
+		Game.Kill ("rotatingPlane");
+		Vector3 hit = GameObject.Find ("rotatingPlane").transform.position;
+		Host.Run (1);
+		Assert.Equal (hit, GameObject.Find ("rotatingPlane").transform.position);
 	}
 
 	[Fact]

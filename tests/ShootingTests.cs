@@ -39,6 +39,20 @@ public class ShootingTests
 	}
 
 	[Fact]
+	public void EachEmptiedMagazineTakesOneOffAndTheLastFailsTheLevel ()
+	{
+		Game.Level (1);
+		Camera.main.transform.LookAt (Camera.main.transform.position - Vector3.forward);
+		Assert.Equal ("3", Game.Text ("BulletsText"));
+		for (int left = 2; left >= 0; left--) {
+			for (int shot = 0; shot < 5; shot++) { Host.Run (0.6f); Game.Do ("key LeftControl"); }
+			Assert.Equal (left.ToString (), Game.Text ("BulletsText"));
+			Host.Run (2.1f);
+		}
+		Assert.Equal ("LevelFailNew", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void TheSavedGunFiresAndTheSliderSetsItsZoom ()
 	{
 		Game.Level (1, false, ("SelectedGun", 2));
