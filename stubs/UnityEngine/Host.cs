@@ -92,7 +92,7 @@ namespace UnityEngine
 		}
 
 		public static void Tap (float x, float y) => inputs.Add (() => { Input.mouseDown = true; Input.mousePosition = new Vector3 (x, y, 0); });
-		public static void Touch (float x, float y, TouchPhase phase) => inputs.Add (() => Input.touches.Add (new Touch { position = new Vector2 (x, y), phase = phase }));
+		public static void Touch (float x, float y, TouchPhase phase, int finger = 0) => inputs.Add (() => Input.touches.Add (new Touch { position = new Vector2 (x, y), phase = phase, fingerId = finger }));
 		public static void Key (KeyCode key, bool down) => inputs.Add (() => {
 			if (down && Input.held.Add (key)) Input.down.Add (key);
 			if (!down && Input.held.Remove (key)) Input.up.Add (key);

@@ -148,6 +148,7 @@ namespace UnityEngine
 			Host.Step (c);
 			return c;
 		}
+		public void StopAllCoroutines () { foreach (Coroutine c in Host.coroutines) if (c.owner == this) c.done = true; }
 		public static void print (object message) => Debug.Log (message);
 	}
 
