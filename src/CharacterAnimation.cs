@@ -53,7 +53,7 @@ public class CharacterAnimation : MonoBehaviour
 			// Transit fires together with the target bool; both names must match Animator
 			// parameters exactly.
 			CharAnim.SetTrigger("Transit"); 
-			CharAnim.SetBool("sittingIdle ",true);
+			CharAnim.SetBool("sittingIdle",true);
 			sitting2 = false;
 
 		}		
@@ -68,7 +68,7 @@ public class CharacterAnimation : MonoBehaviour
 		if (Dancing)
 		{
 			CharAnim.SetTrigger("Transit");  
-			CharAnim.SetBool("Walk",true);
+			CharAnim.SetBool("Dance",true);
 			Dancing = false;
 		}  
 

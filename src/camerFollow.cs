@@ -29,7 +29,10 @@ public class camerFollow : MonoBehaviour
         if (!target)
             return;
         if (!isCamFollow)
+        {
             transform.position = FpsCamera.transform.position;
+            return;
+        }
         Debug.Log(distance.ToString());
         // Only the target's yaw is tracked; its pitch and roll are ignored.
         float wantedRotationAngle = target.eulerAngles.y;

@@ -18,6 +18,7 @@ public class followBullet : MonoBehaviour
         // Aim point sits 10 units behind the bullet along z.
         Vector3 TargetPos = new Vector3(target.position.x, target.position.y, target.position.z - 10f);
         curPos = Vector3.Lerp(curPos, TargetPos, Time.deltaTime);
+        transform.position = curPos;
         transform.LookAt(target);
     }
 }

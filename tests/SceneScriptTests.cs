@@ -158,7 +158,7 @@ public class SceneScriptTests
 		Game.Own (() => {
 			CharacterAnimation dancer = Add<CharacterAnimation> ("Dancer");
 			dancer.gameObject.AddComponent<Animator> ();
-			dancer.sitting2 = dancer.islying = dancer.isServe = true;
+			dancer.sitting2 = dancer.Dancing = dancer.islying = dancer.isServe = true;
 			MainCharActions hero = Add<MainCharActions> ("Hero");
 			hero.gameObject.AddComponent<Animator> ();
 			hero.sitTwoHand = true;
@@ -171,7 +171,8 @@ public class SceneScriptTests
 		});
 		Host.Frame ();
 		Animator dancer = Game.Find<Animator> ("Dancer");
-		Assert.True (dancer.GetBool ("sittingIdle ") && dancer.GetBool ("lying") && dancer.GetBool ("Serve") && dancer.GetBool ("Transit"));
+		Assert.True (dancer.GetBool ("sittingIdle") && dancer.GetBool ("Dance") && dancer.GetBool ("lying") && dancer.GetBool ("Serve") && dancer.GetBool ("Transit"));
+		Assert.False (dancer.GetBool ("Walk"));
 		Assert.False (Game.Find<CharacterAnimation> ("Dancer").sitting2);
 		Assert.True (Game.Find<Animator> ("Hero").GetBool ("twoHandSit"));
 		Assert.Equal (2, Game.Find<Animator> ("Fast").speed);
@@ -202,14 +203,18 @@ public class SceneScriptTests
 		});
 		Host.Run (1);
 		Transform chaser = GameObject.Find ("Chaser").transform;
+		Assert.Equal (Vector3.zero, chaser.position);
+		camerFollow.isCamFollow = true;
+		Host.Run (1);
 		Assert.Equal (19, chaser.position.z, 1);
 		Assert.True (chaser.forward.z > 0.3f && chaser.forward.y < 0);
 		Assert.True (GameObject.Find ("Watcher").transform.forward.z > 0.99f);
+		Assert.InRange (GameObject.Find ("Watcher").transform.position.z, 5, 10);
 		Assert.True (GameObject.Find ("Looker").transform.forward.x > 0.99f);
 		GameObject.Find ("Shot").transform.position = new Vector3 (0, 0, 50);
 		Host.Run (2);
 		Assert.True (GameObject.Find ("Tracker").transform.position.z > 40);
-		cameraFollowBullet.targetFollow = false;
+		cameraFollowBullet.targetFollow = camerFollow.isCamFollow = false;
 	}
 
 	[Fact]
