@@ -54,38 +54,40 @@ public class vSliderRam : MonoBehaviour
 
     private void Update()
     {
-        // Guns 0 and 1 have no slider. Each branch runs only once, because the flags are never
-        // reset.
+        // Guns 0 and 1 have no slider. Each branch runs once per gun change, as it clears the
+        // other branch's flag.
         if (gunhandleScript.CurrentGun < 2 && !HideSlide)
         {
             SliderBG.gameObject.SetActive(false);
             SliderThumb.gameObject.SetActive(false);
             HideSlide = true;
+            showSlide = false;
         }
         else if (gunhandleScript.CurrentGun >= 2 && !showSlide)
         {
             SliderBG.gameObject.SetActive(true);
             SliderThumb.gameObject.SetActive(true);
             showSlide = true;
+            HideSlide = false;
         }
 
         int touchCount = Input.touchCount;
         if (Input.touchCount > 0)
         {
-            // Any touch that lands on the thumb grabs it. touchid stores the loop index, not the
-            // fingerId, so it can point to a different finger when touches change.
+            // Any touch that lands on the thumb grabs it. touchid stores that touch's fingerId, so
+            // the same finger keeps the thumb when other touches change.
             for (int i = 0; i < Input.touchCount; i++)
             {
                 Rect screenRect = SliderThumb.GetScreenRect();
                 if (screenRect.Contains(Input.GetTouch(i).position))
                 {
                     canMove = true;
-                    touchid = i;
+                    touchid = Input.GetTouch(i).fingerId;
                 }
-                if (canMove)
+                if (canMove && Input.GetTouch(i).fingerId == touchid)
                 {
-                    moveThumb(new Vector2(Input.GetTouch(touchid).position.x / Screen.width, Input.GetTouch(touchid).position.y / Screen.height));
-                    if (Input.GetTouch(touchid).phase == TouchPhase.Ended)
+                    moveThumb(new Vector2(Input.GetTouch(i).position.x / Screen.width, Input.GetTouch(i).position.y / Screen.height));
+                    if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
                     {
                         canMove = false;
                     }

@@ -64,6 +64,25 @@ public class ShootingTests
 		Host.Touch (1195, 400, TouchPhase.Moved);
 		Host.Frame ();
 		Assert.Equal (45, Camera.main.fieldOfView);
+		Host.Touch (1195, 400, TouchPhase.Ended);
+		Host.Frame ();
+		Host.Touch (100, 100, TouchPhase.Began, 0);
+		Host.Touch (1195, 410, TouchPhase.Began, 1);
+		Host.Frame ();
+		Host.Touch (100, 100, TouchPhase.Ended, 0);
+		Host.Touch (1195, 410, TouchPhase.Stationary, 1);
+		Host.Frame ();
+		Host.Touch (1195, 250, TouchPhase.Moved, 1);
+		Host.Frame ();
+		Assert.Equal (26, Camera.main.fieldOfView);
+		GunHandler guns = Game.Find<GunHandler> ("Player");
+		GameObject slider = Game.Find<vSliderRam> ("ZoomSlider").SliderBG.gameObject;
+		guns.CurrentGun = 0;
+		Host.Frame ();
+		Assert.False (slider.activeSelf);
+		guns.CurrentGun = 2;
+		Host.Frame ();
+		Assert.True (slider.activeSelf);
 	}
 
 	[Theory]
