@@ -34,6 +34,7 @@ public class FreeGiftCountDown : MonoBehaviour {
 		CanCount = true;
 		Minutes = 10f;
 		Seconds = 0f;
+		StopAllCoroutines ();
 		StartCoroutine (Wait ());
 
 

@@ -210,5 +210,9 @@ public class ScreenTests
 		string stopped = Game.Text ("GiftTimer");
 		Host.Run (3);
 		Assert.Equal (stopped, Game.Text ("GiftTimer"));
+		FreeGiftCountDown.instance.StartCounter ();
+		FreeGiftCountDown.instance.StartCounter ();
+		Host.Run (1.1f);
+		Assert.Equal ("9:59", Game.Text ("GiftTimer"));
 	}
 }
