@@ -10,11 +10,16 @@ public class FreeGiftCountDown1 : MonoBehaviour {
 	public float Seconds = 0f;
 	
 	public static bool FreeGiftWon2;
+	public static FreeGiftCountDown1 instance;
 	
 	// Use this for initialization
 	void Start ()
 	{
-		// Unlike FreeGiftCountDown, there is no single-instance check and no stop flag.
+		// As in FreeGiftCountDown, only the first instance is kept; there is no stop flag.
+		if (instance == null) 
+			instance = this;
+		else
+			Destroy(gameObject);
 		DontDestroyOnLoad(transform.gameObject);
 		StartCoroutine(Wait());
 		

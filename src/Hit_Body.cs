@@ -411,9 +411,12 @@ public class Hit_Body : AS_BulletHiter
             }
             Destroy(hit.transform.gameObject, 0.5f);
             Destroy(bullet);
+            if (hit.transform.GetComponent<BoxCollider>())
+                hit.transform.GetComponent<BoxCollider>().enabled = false;
 
             GM.Coins += 100;
             gotPoints = 100;
+            showPoints();
         }
 
         if (hit.transform.tag == "Character")

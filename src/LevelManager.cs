@@ -57,6 +57,8 @@ public class LevelManager : MonoBehaviour
 	/// </summary>
 	IEnumerator PlaneInstant ()
 	{
+		if (planesCount >= maxPlaneCount)
+			yield break;
 		Transform TempPos;
 		TempPos = initPos [Random.Range (0, initPos.Length)].gameObject.transform;
 		print ("plane instantiated" + planesCount + "_" + maxPlaneCount);

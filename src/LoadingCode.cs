@@ -37,10 +37,10 @@ public class LoadingCode : MonoBehaviour
 		if (i > 5.0f) {
 			  // The bar width is i percent of the scaled width. On a 1280-pixel screen at 50%,
 			  // that is 1280*(382/1280)*0.5 = 191 pixels.
-			  Propgressbar.pixelInset = new Rect (0, 0, (Screen.width) * ((textureWidth - 18) / (buildTexPageWidth)) * (i / 100), Screen.height * ((textureHieght - 25) / buildTexPageWidth));
+			  Propgressbar.pixelInset = new Rect (0, 0, (Screen.width) * ((textureWidth - 18) / (buildTexPageWidth)) * (i / 100), Screen.height * ((textureHieght - 25) / buildTexPageheight));
 		}
 
-		loadBg.pixelInset = new Rect (0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHieght / buildTexPageWidth));
+		loadBg.pixelInset = new Rect (0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHieght / buildTexPageheight));
 		print (i);
 		LoadingPer.text = i.ToString () + "%";
 

@@ -58,6 +58,7 @@ public class mute : MonoBehaviour
         if (!mute1)
         {
             SoundBtn.GetComponent<Image>().sprite = muteTex;
+            musicBtn.GetComponent<Image>().sprite = musicOffTex;
             AudioListener.volume = 0f;
             mute1 = true;
             mute2 = true;
@@ -65,6 +66,7 @@ public class mute : MonoBehaviour
         else
         {
             SoundBtn.GetComponent<Image>().sprite = unMuteTex;
+            musicBtn.GetComponent<Image>().sprite = musicOnTex;
             AudioListener.volume = 1f;
             mute1 = false;
             mute2 = false;
