@@ -437,8 +437,8 @@ public class GameManagerScript : MonoBehaviour
 		// Every frame: if no object tagged Target remains in a non-bonus level, the level fails as
 		// escaped. This check does not look at LevelCompleted; LevelFail checks it instead when it
 		// runs.
-		GameObject[] g = GameObject.FindGameObjectsWithTag ("Target");
-		if (g.Length == 0 && !isBonusLevel) {
+		GameObject[] targets = GameObject.FindGameObjectsWithTag ("Target");
+		if (targets.Length == 0 && !isBonusLevel) {
 			Invoke ("LevelFail", 0.3f);
 			PlayerPrefs.SetString ("LevelFailReason", "Escaped");
 		}

@@ -54,15 +54,15 @@ public class levelSelectionScript : MonoBehaviour
         {
             // RaycastAll returns every collider along the ray, so a button under another collider
             // still gets the click.
-            RaycastHit[] array = Physics.RaycastAll(Camera.main.ScreenToWorldPoint(Input.mousePosition), Camera.main.transform.forward);
-            for (int i = 0; i < array.Length; i++)
+            RaycastHit[] hits = Physics.RaycastAll(Camera.main.ScreenToWorldPoint(Input.mousePosition), Camera.main.transform.forward);
+            for (int i = 0; i < hits.Length; i++)
             {
                 // This button only plays the click sound here.
-                if (array[i].collider.name == "unlockAllLevels" && !mute.mute1)
+                if (hits[i].collider.name == "unlockAllLevels" && !mute.mute1)
                 {
                     AudioSource.PlayClipAtPoint(Resources.Load("BUTTON") as AudioClip, GameObject.FindGameObjectWithTag("MainCamera").transform.position);
                 }
-                if (array[i].collider.name == "LevelsHome")
+                if (hits[i].collider.name == "LevelsHome")
                 {
                     if (!mute.mute1)
                     {

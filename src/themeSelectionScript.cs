@@ -68,29 +68,29 @@ public class themeSelectionScript : MonoBehaviour
         }
         else if (index > 0)
         {
-            Color color2 = this.left.GetComponent<SpriteRenderer>().color;
-            color2.a = 1f;
-            this.left.GetComponent<SpriteRenderer>().color = color2;
+            Color color = this.left.GetComponent<SpriteRenderer>().color;
+            color.a = 1f;
+            this.left.GetComponent<SpriteRenderer>().color = color;
         }
         if (index == ThemeSprites.Length - 1)
         {
-            Color color3 = this.right.GetComponent<SpriteRenderer>().color;
-            color3.a = 0.3f;
-            this.right.GetComponent<SpriteRenderer>().color = color3;
+            Color color = this.right.GetComponent<SpriteRenderer>().color;
+            color.a = 0.3f;
+            this.right.GetComponent<SpriteRenderer>().color = color;
         }
         else if (this.index < ThemeSprites.Length - 1)
         {
-            Color color4 = this.right.GetComponent<SpriteRenderer>().color;
-            color4.a = 1f;
-            this.right.GetComponent<SpriteRenderer>().color = color4;
+            Color color = this.right.GetComponent<SpriteRenderer>().color;
+            color.a = 1f;
+            this.right.GetComponent<SpriteRenderer>().color = color;
         }
         if (Input.GetMouseButtonDown(0))
         {
             // RaycastAll means one tap can act on several overlapping colliders in a single frame.
-            RaycastHit[] array = Physics.RaycastAll(Camera.main.ScreenToWorldPoint(Input.mousePosition), Camera.main.transform.forward);
-            for (int i = 0; i < array.Length; i++)
+            RaycastHit[] hits = Physics.RaycastAll(Camera.main.ScreenToWorldPoint(Input.mousePosition), Camera.main.transform.forward);
+            for (int i = 0; i < hits.Length; i++)
             {
-                if (array[i].collider.name == "left")
+                if (hits[i].collider.name == "left")
                 {
                     // The bounds check keeps index from going below zero, and a dimmed arrow does
                     // nothing.
@@ -100,7 +100,7 @@ public class themeSelectionScript : MonoBehaviour
                         {
                             AudioSource.PlayClipAtPoint(Resources.Load("BUTTON") as AudioClip, GameObject.FindGameObjectWithTag("MainCamera").transform.position);
                         }
-                        iTween.PunchScale(array[i].collider.gameObject, iTween.Hash(new object[]
+                        iTween.PunchScale(hits[i].collider.gameObject, iTween.Hash(new object[]
                         {
                             "x",
                             0.04,
@@ -138,7 +138,7 @@ public class themeSelectionScript : MonoBehaviour
                         }));
                     }
                 }
-                else if (array[i].collider.name == "right")
+                else if (hits[i].collider.name == "right")
                 {
                     // The upper bound is the last index, ThemeSprites.Length - 1.
                     if (this.index < this.ThemeSprites.Length - 1)
@@ -147,7 +147,7 @@ public class themeSelectionScript : MonoBehaviour
                         {
                             AudioSource.PlayClipAtPoint(Resources.Load("BUTTON") as AudioClip, GameObject.FindGameObjectWithTag("MainCamera").transform.position);
                         }
-                        iTween.PunchScale(array[i].collider.gameObject, iTween.Hash(new object[]
+                        iTween.PunchScale(hits[i].collider.gameObject, iTween.Hash(new object[]
                         {
                             "x",
                             0.04,
@@ -180,7 +180,7 @@ public class themeSelectionScript : MonoBehaviour
                         }));
                     }
                 }
-                else if (array[i].collider.name == "HomeSprite")
+                else if (hits[i].collider.name == "HomeSprite")
                 {
                     if (!mute.mute1)
                     {
@@ -219,19 +219,19 @@ public class themeSelectionScript : MonoBehaviour
                 else
                 {
                     // Tapping a theme currently has no effect.
-                    if (array[i].collider.name == "theme1")
+                    if (hits[i].collider.name == "theme1")
                     {
                         continue;
                     }
-                    if (array[i].collider.name == "theme2")
+                    if (hits[i].collider.name == "theme2")
                     {
                         continue;
                     }
-                    if (array[i].collider.name == "theme3")
+                    if (hits[i].collider.name == "theme3")
                     {
                         continue;
                     }
-                    if (array[i].collider.name == "theme4")
+                    if (hits[i].collider.name == "theme4")
                     {
                     }
                 }
