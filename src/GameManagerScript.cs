@@ -370,8 +370,8 @@ public class GameManagerScript : MonoBehaviour
 					LDTargetText2.text = ":\t" + TargetCount;
 					LeveldetailTargetcountText.text = TargetCount.ToString ();
 					// Seconds are zero-padded: 90 shows as "1:30 s" and 60 as "1:00 s".
-					LDTargetTime2.text = ":\t" + (int)Mathf.RoundToInt (time_to_complete) / 60 + ":" + ((int)Mathf.RoundToInt (time_to_complete) % 60).ToString ("00") + " s";
-					LeveldetailtimeText.text = (int)Mathf.RoundToInt (time_to_complete) / 60 + ":" + ((int)Mathf.RoundToInt (time_to_complete) % 60).ToString ("00") + " sec";
+					LDTargetTime2.text = ":\t" + Mathf.RoundToInt (time_to_complete) / 60 + ":" + (Mathf.RoundToInt (time_to_complete) % 60).ToString ("00") + " s";
+					LeveldetailtimeText.text = Mathf.RoundToInt (time_to_complete) / 60 + ":" + (Mathf.RoundToInt (time_to_complete) % 60).ToString ("00") + " sec";
 					int randomText = Random.Range (0, 3);
 					if (randomText == 0) {
 						levelTextDetails.text = "YOU HAVE A LIMITED TIME TO DESTROY\nENEMIES PLOT. BLOW EM'UP IN TIME!";
@@ -388,9 +388,9 @@ public class GameManagerScript : MonoBehaviour
 					levelDText.text = "";
 					leveldetaisBG.GetComponent<GUITexture> ().texture = Resources.Load ("BonusPopUP") as Texture;
 					LDTargetText2.text = ":\t" + 0;
-					LeveldetailTargetcountText.text = (0).ToString ();
-					LDTargetTime2.text = ":\t" + (int)Mathf.RoundToInt (time_to_complete) / 60 + ":" + ((int)Mathf.RoundToInt (time_to_complete) % 60).ToString ("00") + " s";
-					LeveldetailtimeText.text = (int)Mathf.RoundToInt (time_to_complete) / 60 + ":" + ((int)Mathf.RoundToInt (time_to_complete) % 60).ToString ("00") + " sec";
+					LeveldetailTargetcountText.text = "0";
+					LDTargetTime2.text = ":\t" + Mathf.RoundToInt (time_to_complete) / 60 + ":" + (Mathf.RoundToInt (time_to_complete) % 60).ToString ("00") + " s";
+					LeveldetailtimeText.text = Mathf.RoundToInt (time_to_complete) / 60 + ":" + (Mathf.RoundToInt (time_to_complete) % 60).ToString ("00") + " sec";
 					int randomText = Random.Range (0, 2);
 					if (randomText == 0) {
 						levelTextDetails.text = "AIM & SHOOT AS MANY AS POSSIBLE AND \nEARN EXTRA MONEY!";

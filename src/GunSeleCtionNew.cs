@@ -162,7 +162,7 @@ public class GunSeleCtionNew : MonoBehaviour {
 			LockImg.gameObject.SetActive (true);
             costdetails.gameObject.SetActive(false);
 		}
-		GunName.text = gunnames [Index - 1].ToString();
+		GunName.text = gunnames [Index - 1];
 	}
 	public GameObject UEPage;
 	bool checkislockactive;

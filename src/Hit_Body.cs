@@ -20,7 +20,7 @@ public class Hit_Body : AS_BulletHiter
 	/// </summary>
 	public override void OnHit(RaycastHit hit, AS_Bullet bullet) { 
 
-		GameManagerScript GM = (GameManagerScript)GameObject.Find("GameManager").GetComponent<GameManagerScript>();
+		GameManagerScript GM = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
 
 		if (ParticleHit)
         {

@@ -32,7 +32,6 @@ public class LevelManager : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		GameManagerScript gms = GameObject.Find ("GameManager").GetComponent<GameManagerScript>();
 	}
 	
 	// Update is called once per frame

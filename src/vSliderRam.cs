@@ -42,8 +42,8 @@ public class vSliderRam : MonoBehaviour
         }
         // The sizes are design pixels on a 1280x800 layout. The background is 90x381 and the thumb
         // is 87x26, scaled by integer maths.
-        SliderBG.pixelInset = new Rect(0f, 0f, (float)((Screen.width * 90) / 1280), (float)((Screen.height * 381) / 800));
-        SliderThumb.pixelInset = new Rect(0f, 0f, (float)((Screen.width * 87) / 1280), (float)((Screen.height * 26) / 800));
+        SliderBG.pixelInset = new Rect(0f, 0f, (Screen.width * 90) / 1280, (Screen.height * 381) / 800);
+        SliderThumb.pixelInset = new Rect(0f, 0f, (Screen.width * 87) / 1280, (Screen.height * 26) / 800);
         BounderyRect = SliderBG.GetScreenRect();
         // These are the thumb's travel limits in viewport units. maxY takes off the thumb height
         // so the thumb stays inside the background.
@@ -71,7 +71,6 @@ public class vSliderRam : MonoBehaviour
             HideSlide = false;
         }
 
-        int touchCount = Input.touchCount;
         if (Input.touchCount > 0)
         {
             // Any touch that lands on the thumb grabs it. touchid stores that touch's fingerId, so
