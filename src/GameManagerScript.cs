@@ -195,7 +195,7 @@ public class GameManagerScript : MonoBehaviour
 		GuiTextureSizer (healthred, 156f, 40f);
 		GuiTextureSizer (MagTexture, 200f, 68f);
 		GuiTextureSizer (reloadTexture, 168f, 56f);
-		GuiTextureSizer (introTextMask, 1280f, 800f);
+		GuiTextureSizer (introTextMask, buildTexPageWidth, buildTexPageHeight);
 		introText.fontSize = Screen.width / 15;
 
 		//Upgrade Gun
