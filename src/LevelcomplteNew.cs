@@ -524,7 +524,7 @@ public class LevelcomplteNew : MonoBehaviour {
 		// press leaves the screen.
 		if (!isLevelup)
 	    {
-		    Invoke("LoadLevelsel",0.03f);
+		    Invoke("LoadGunSelection",0.03f);
 	    }
 				else if (!isnextCLicked) {
 				isnextCLicked = true;
@@ -589,10 +589,7 @@ public class LevelcomplteNew : MonoBehaviour {
 	public void hideBox(){
 		FreeGiftCountDown.instance.StartCounter ();
 	}
-	/// <summary>
-	/// Despite its name, this method loads the gun selection scene.
-	/// </summary>
-	void LoadLevelsel(){
+	void LoadGunSelection(){
 				Application.LoadLevel ("GunselectionNew");
 				dontDestroyMusic.instance.SceneChanged ();
 		}

@@ -8,7 +8,7 @@ public class LoadingCode : MonoBehaviour
 	public GUIText LoadingPer;
 	public GUIText DescriptionText;
 
-	private float i = 1f;
+	private float percent = 1f;
 	private int buildTexPageWidth = 1280;
 	private int buildTexPageheight = 800;
 	private float textureWidth;
@@ -31,18 +31,18 @@ public class LoadingCode : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// A call is queued every frame. After the first second, i rises by about one per frame.
+		// A call is queued every frame. After the first second, percent rises by about one per frame.
 		Invoke ("incrmentMethod", 1f);
 
-		if (i > 5.0f) {
-			  // The bar width is i percent of the scaled width. On a 1280-pixel screen at 50%,
+		if (percent > 5.0f) {
+			  // The bar width is percent of the scaled width. On a 1280-pixel screen at 50%,
 			  // that is 1280*(382/1280)*0.5 = 191 pixels.
-			  Propgressbar.pixelInset = new Rect (0, 0, (Screen.width) * ((textureWidth - 18) / (buildTexPageWidth)) * (i / 100), Screen.height * ((textureHieght - 25) / buildTexPageheight));
+			  Propgressbar.pixelInset = new Rect (0, 0, (Screen.width) * ((textureWidth - 18) / (buildTexPageWidth)) * (percent / 100), Screen.height * ((textureHieght - 25) / buildTexPageheight));
 		}
 
 		loadBg.pixelInset = new Rect (0, 0, Screen.width * (textureWidth / buildTexPageWidth), Screen.height * (textureHieght / buildTexPageheight));
-		print (i);
-		LoadingPer.text = i.ToString () + "%";
+		print (percent);
+		LoadingPer.text = percent.ToString () + "%";
 
 
 
@@ -54,11 +54,11 @@ public class LoadingCode : MonoBehaviour
 	void incrmentMethod ()
 	{
 	
-		if (i < 100) {
-			i++;
+		if (percent < 100) {
+			percent++;
 		}
-		// i stops at 100, and the scene load is requested from then on.
-		if (i == 100) {
+		// percent stops at 100, and the scene load is requested from then on.
+		if (percent == 100) {
 			Application.LoadLevel (LevelToGo);
 		}
 
